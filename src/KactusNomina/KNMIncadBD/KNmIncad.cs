@@ -1,0 +1,789 @@
+using KactusDiscovery;
+using KNmIncadBD.ServiceReference;
+using Midas;
+using System;
+using System.Runtime.InteropServices;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+
+namespace KNmIncadBD
+{
+    [Guid("D2EB5765-4CE4-4AB0-92E4-30641D06CD03")]
+    [ComVisible(true)]
+    public interface IKNmIncad
+    {
+        void Set_Appserver(string valueA, string valueB);
+
+        int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError);
+        int Generic(object pDataIN, out object pDataOUT);
+        DateTime BuscarFechaServidor();
+        void ActualizarSalidas(string pStCodProg);
+        void BuscarPathProgramaArreglo(object pArrPrograma, string pStParams, string pStTipUsua, string pStCodUsua, out object pDataOUT);
+        int GenerarRMT(object pDataIN);
+        void AsignaEmpresa(object pDataIN);
+        int EjecutarSQL(object pDataIN, out object pDataOUT, out string pStError);
+        object CalculoBase(object pParametrosIn, out object pParametrosOut);
+        object CalculoValor(object pParametrosIn, out object pParametrosOut);
+        void AsignarEmpresaInc();
+        object Grabartablas(ref object pDataIn, out object PDataOut);
+        int Modificar { get; set; }
+        int CambioDatos { get; set; }
+        int LiqProrro100 { get; set; }
+        int AuEps180 { get; set; }
+        int Dia31Pagos { get; set; }
+        object Mensajes { get; }
+        int ModNroInca { get; set; }
+        int BoFecPerio { get; set; }
+        int ExitFlujo { get; set; }
+    }
+
+    [Guid("8AEF95D2-7108-435D-822B-26645C6CE1F9")]
+    [ProgId("KNmIncadBD.KNmIncad")]
+    [ClassInterface(ClassInterfaceType.AutoDual)]
+    [ComVisible(true)]
+    public class KNmIncad : IKNmIncad, IAppServer, IDisposable
+    {
+        #region Declaraciones
+
+        private IKNmIncadWCF com;
+        string Message = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
+        private object g_data_in;
+        private object g_data_out;
+        private string g_Txterror;
+        private string g_valueA;
+        private string g_valueB;
+
+        #endregion
+
+        public object AS_ApplyUpdates(string ProviderName, object Delta, int MaxErrors, out int ErrorCount, ref object OwnerData)
+        {
+            try
+            {
+                object resultado = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
+                return resultado == null ? DBNull.Value : resultado;
+            }
+            catch (FaultException ex) { throw new COMException(ex.Message); }
+            catch (CommunicationException)
+            {
+                InicializaServer();
+                object resultado = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
+                return resultado == null ? DBNull.Value : resultado;
+            }
+            catch (TimeoutException)
+            {
+                InicializaServer();
+                object resultado = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
+                return resultado == null ? DBNull.Value : resultado;
+            }
+            catch (Exception ex) { throw new COMException(ex.GetType().FullName + ex.Message); }
+        }
+
+        public object AS_GetRecords(string ProviderName, int Count, out int RecsOut, int Options, string CommandText, ref object Params, ref object OwnerData)
+        {
+            if (CommandText == null) CommandText = "";
+            if (Params is DBNull) Params = "";
+
+            object[] parameters = Params is object[] && !(Params is DBNull) ? (object[])Params : new object[] { Params };
+
+            try
+            {
+                var result = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref parameters, ref OwnerData);
+                Params = "";
+                return result;
+            }
+            catch (FaultException ex) { throw new COMException(ex.Message); }
+            catch (CommunicationException)
+            {
+                InicializaServer();
+                var result = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref parameters, ref OwnerData);
+                Params = "";
+                return result;
+            }
+            catch (TimeoutException)
+            {
+                InicializaServer();
+                var result = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref parameters, ref OwnerData);
+                Params = "";
+                return result;
+            }
+            catch (Exception ex) { throw new COMException(ex.GetType().FullName + ex.Message); }
+        }
+
+        public object AS_DataRequest(string ProviderName, object Data)
+        {
+            object[] parametro = Data is DBNull ? new object[] { "" } : (object[])Data;
+            try
+            {
+                object resultado = com.AS_DataRequest(ProviderName, parametro);
+                return resultado;
+            }
+            catch (FaultException ex) { throw new COMException(ex.Message); }
+            catch (CommunicationException)
+            {
+                InicializaServer();
+                object resultado = com.AS_DataRequest(ProviderName, parametro);
+                return resultado;
+            }
+            catch (TimeoutException ex) { throw new COMException(ex.GetType().FullName + Message); }
+            catch (Exception ex) { throw new COMException(ex.GetType().FullName + ex.Message); }
+        }
+
+        public object AS_GetProviderNames()
+        {
+            try
+            {
+                object resultado = com.AS_GetProviderNames();
+                return resultado;
+            }
+            catch (FaultException ex) { throw new COMException(ex.Message); }
+            catch (CommunicationException)
+            {
+                InicializaServer();
+                object resultado = com.AS_GetProviderNames();
+                return resultado;
+            }
+            catch (TimeoutException ex) { throw new COMException(ex.GetType().FullName + Message); }
+            catch (Exception ex) { throw new COMException(ex.GetType().FullName + ex.Message); }
+        }
+
+        public object AS_GetParams(string ProviderName, ref object OwnerData)
+        {
+            try
+            {
+                object resultado = com.AS_GetParams(ProviderName, ref OwnerData);
+
+                return resultado;
+            }
+            catch (FaultException ex) { throw new COMException(ex.Message); }
+            catch (CommunicationException)
+            {
+                InicializaServer();
+                object resultado = com.AS_GetParams(ProviderName, ref OwnerData);
+                return resultado;
+            }
+            catch (TimeoutException ex) { throw new COMException(ex.GetType().FullName + Message); }
+            catch (Exception ex) { throw new COMException(ex.GetType().FullName + ex.Message); }
+        }
+
+        public object AS_RowRequest(string ProviderName, object Row, int RequestType, ref object OwnerData)
+        {
+            try
+            {
+                object resultado = com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
+
+                return resultado;
+            }
+            catch (FaultException ex) { throw new COMException(ex.Message); }
+            catch (CommunicationException)
+            {
+                InicializaServer();
+
+                object resultado = com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
+
+                return resultado;
+            }
+            catch (TimeoutException ex) { throw new COMException(ex.GetType().FullName + Message); }
+            catch (Exception ex) { throw new COMException(ex.GetType().FullName + ex.Message); }
+        }
+
+        public void AS_Execute(string ProviderName, string CommandText, ref object Params, ref object OwnerData)
+        {
+            try
+            {
+                com.AS_Execute(ProviderName, CommandText, ref Params, ref OwnerData);
+                return;
+            }
+            catch (FaultException ex) { throw new COMException(ex.Message); }
+            catch (CommunicationException ex) { throw new COMException(ex.Message); }
+            catch (TimeoutException ex) { throw new COMException(ex.GetType().FullName + Message); }
+            catch (Exception ex) { throw new COMException(ex.GetType().FullName + ex.Message); }
+        }
+
+        public int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError)
+        {
+            try
+            {
+                g_data_in = p_data_in;
+                object[] pData = (object[])p_data_in;
+                object[] pDataOut;
+                int inreturn = com.ProgramLogin(pData, out pDataOut, out p_txtError);
+                p_data_out = pDataOut;
+
+                return inreturn;
+            }
+            catch (FaultException ex)
+            { throw new COMException(ex.Message); }
+            catch (CommunicationException ex)
+            {
+                p_data_out = 0;
+                p_txtError = ex.Message;
+                return 0;
+            }
+            catch (TimeoutException ex)
+            {
+                p_data_out = 0;
+                p_txtError = ex.Message;
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                throw new COMException(ex.Message);
+            }
+        }
+
+        #region IKINmIncad Members
+
+        public int Generic(object pDataIN, out object pDataOUT)
+        {
+            object[] pDatos;
+            pDatos = pDataIN is DBNull ? new object[] { "" } : (object[])pDataIN;
+            try
+            {
+                object[] pDataOut;
+                int inreturn = com.Generic(pDatos, out pDataOut);
+                pDataOUT = pDataOut;
+                return inreturn;
+            }
+            catch (FaultException ex)
+            { throw new COMException(ex.Message); }
+            catch (CommunicationException ex)
+            { throw new COMException(ex.GetType().FullName + Message); }
+            catch (TimeoutException ex)
+            { throw new COMException(ex.GetType().FullName + Message); }
+            catch (Exception ex)
+            { throw new COMException(ex.GetType().FullName + ex.Message); }
+        }
+
+        public DateTime BuscarFechaServidor()
+        {
+            try
+            {
+                return com.BuscarFechaServidor();
+            }
+            catch (FaultException ex)
+            { throw new COMException(ex.Message); }
+            catch (CommunicationException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (TimeoutException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (Exception ex)
+            { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+        }
+
+        public void ActualizarSalidas(string pStCodProg)
+        {
+            try
+            {
+                com.ActualizarSalidas(pStCodProg);
+            }
+            catch (FaultException ex)
+            { throw new COMException(ex.Message); }
+            catch (CommunicationException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (TimeoutException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (Exception ex)
+            { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+        }
+
+        public void BuscarPathProgramaArreglo(object pArrPrograma, string pStParams, string pStTipUsua, string pStCodUsua, out object pDataOUT)
+        {
+            try
+            {
+                object[] arrprograma = (object[])pArrPrograma;
+                object[] pDataOut;
+                com.BuscarPathProgramaArreglo(arrprograma, pStParams, pStTipUsua, pStCodUsua, out pDataOut);
+                pDataOUT = pDataOut;
+            }
+            catch (FaultException ex)
+            { throw new COMException(ex.Message); }
+            catch (CommunicationException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (TimeoutException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (Exception ex)
+            { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+        }
+
+        public int GenerarRMT(object pDataIN)
+        {
+            try
+            {
+                object[] pDatos = (object[])pDataIN;
+                int inreturn = com.GenerarRMT(pDatos);
+                return inreturn;
+            }
+            catch (FaultException ex)
+            { throw new COMException(ex.Message); }
+            catch (CommunicationException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (TimeoutException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (Exception ex)
+            { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+        }
+
+        public void AsignaEmpresa(object pDataIN)
+        {
+            try
+            {
+                object[] pDatos = (object[])pDataIN;
+                com.AsignaEmpresa(pDatos);
+            }
+            catch (FaultException ex)
+            { throw new COMException(ex.Message); }
+            catch (CommunicationException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (TimeoutException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (Exception ex)
+            { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+        }
+
+        public int EjecutarSQL(object pDataIN, out object pDataOUT, out string pStError)
+        {
+            try
+            {
+                object[] pDatos = (object[])pDataIN;
+                object[] pDatosSALIDA;
+                int inreturn = com.EjecutarSQL(pDatos, out pDatosSALIDA, out pStError);
+                pDataOUT = pDatosSALIDA;
+                return inreturn;
+            }
+            catch (FaultException ex)
+            {
+                throw new COMException(ex.Message);
+            }
+            catch (CommunicationException)
+            {
+                InicializaServer();
+                object[] pDatos = (object[])pDataIN;
+                object[] pDatosSALIDA;
+                int inreturn = com.EjecutarSQL(pDatos, out pDatosSALIDA, out pStError);
+                pDataOUT = pDatosSALIDA;
+                return inreturn;
+            }
+            catch (TimeoutException)
+            {
+                InicializaServer();
+                object[] pDatos = (object[])pDataIN;
+                object[] pDatosSALIDA;
+                int inreturn = com.EjecutarSQL(pDatos, out pDatosSALIDA, out pStError);
+                pDataOUT = pDatosSALIDA;
+                return inreturn;
+            }
+            catch (Exception ex)
+            { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+        }
+
+        public object CalculoBase(object pParametrosIn, out object pParametrosOut)
+        {
+            try
+            {
+                object[] parametrosIN = (object[])pParametrosIn;
+                object[] parametrosOUT;
+                object retorno = com.CalculoBase(parametrosIN, out parametrosOUT);
+                pParametrosOut = parametrosOUT;
+                return retorno;
+            }
+            catch (FaultException ex)
+            { throw new COMException(ex.Message); }
+            catch (CommunicationException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (TimeoutException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (Exception ex)
+            { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+        }
+
+        public object CalculoValor(object pParametrosIn, out object pParametrosOut)
+        {
+            try
+            {
+                object[] parametrosIN = (object[])pParametrosIn;
+                object[] parametrosOUT;
+                object retorno = com.CalculoValor(parametrosIN, out parametrosOUT);
+                pParametrosOut = parametrosOUT;
+                return retorno;
+            }
+            catch (FaultException ex)
+            { throw new COMException(ex.Message); }
+            catch (CommunicationException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (TimeoutException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (Exception ex)
+            { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+        }
+
+        public void AsignarEmpresaInc()
+        {
+            try
+            {
+                com.AsignarEmpresaInc();
+            }
+            catch (FaultException ex)
+            { throw new COMException(ex.Message); }
+            catch (CommunicationException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (TimeoutException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (Exception ex)
+            { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+        }
+
+        public object Grabartablas(ref object pDataIn, out object PDataOut)
+        {
+            try
+            {
+                object[] parametrosIN = (object[])pDataIn;
+                object[] parametrosOUT;
+                object retorno = com.Grabartablas(ref parametrosIN, out parametrosOUT);
+                PDataOut = parametrosOUT;
+                return retorno;
+            }
+            catch (FaultException ex)
+            { throw new COMException(ex.Message); }
+            catch (CommunicationException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (TimeoutException ex)
+            { throw new COMException(ex.GetType().FullName + "  " + Message); }
+            catch (Exception ex)
+            { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+        }
+
+        public int Modificar
+        {
+            get
+            {
+                try
+                {
+                    return com.get_Modificar();
+                }
+                catch (FaultException ex)
+                { throw new COMException(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+            set
+            {
+                try
+                {
+                    com.set_Modificar(value);
+                }
+                catch (FaultException ex)
+                { throw new Exception(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+        }
+
+        public int CambioDatos
+        {
+            get
+            {
+                try
+                {
+                    return com.get_CambioDatos();
+                }
+                catch (FaultException ex)
+                { throw new COMException(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+            set
+            {
+                try
+                {
+                    com.set_CambioDatos(value);
+                }
+                catch (FaultException ex)
+                { throw new Exception(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+        }
+
+        public int LiqProrro100
+        {
+            get
+            {
+                try
+                {
+                    return com.get_LiqProrro100();
+                }
+                catch (FaultException ex)
+                { throw new COMException(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+            set
+            {
+                try
+                {
+                    com.set_LiqProrro100(value);
+                }
+                catch (FaultException ex)
+                { throw new Exception(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+        }
+
+        public int AuEps180
+        {
+            get
+            {
+                try
+                {
+                    return com.get_AuEps180();
+                }
+                catch (FaultException ex)
+                { throw new COMException(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+            set
+            {
+                try
+                {
+                    com.set_AuEps180(value);
+                }
+                catch (FaultException ex)
+                { throw new Exception(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+        }
+
+        public int Dia31Pagos
+        {
+            get
+            {
+                try
+                {
+                    return com.get_Dia31Pagos();
+                }
+                catch (FaultException ex)
+                { throw new COMException(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+            set
+            {
+                try
+                {
+                    com.set_Dia31Pagos(value);
+                }
+                catch (FaultException ex)
+                { throw new Exception(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+        }
+
+        public object Mensajes
+        {
+            get
+            {
+                try
+                {
+                    return com.get_Mensajes();
+                }
+                catch (FaultException ex)
+                { throw new COMException(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+        }
+
+        public int ModNroInca
+        {
+            get
+            {
+                try
+                {
+                    return com.get_ModNroInca();
+                }
+                catch (FaultException ex)
+                { throw new COMException(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+            set
+            {
+                try
+                {
+                    com.set_ModNroInca(value);
+                }
+                catch (FaultException ex)
+                { throw new Exception(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+        }
+
+        public int BoFecPerio
+        {
+            get
+            {
+                try
+                {
+                    return com.get_BoFecPerio();
+                }
+                catch (FaultException ex)
+                { throw new COMException(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+            set
+            {
+                try
+                {
+                    com.set_BoFecPerio(value);
+                }
+                catch (FaultException ex)
+                { throw new Exception(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+        }
+
+        public int ExitFlujo
+        {
+            get
+            {
+                try
+                {
+                    return com.get_ExitFlujo();
+                }
+                catch (FaultException ex)
+                { throw new COMException(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+            set
+            {
+                try
+                {
+                    com.set_ExitFlujo(value);
+                }
+                catch (FaultException ex)
+                { throw new Exception(ex.Message); }
+                catch (CommunicationException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (TimeoutException ex)
+                { throw new COMException(ex.GetType().FullName + "  " + Message); }
+                catch (Exception ex)
+                { throw new COMException(ex.GetType().FullName + "  " + ex.Message); }
+            }
+        }
+
+        #endregion IKINmIncad Members
+
+        public void Set_Appserver(string valueA, string valueB)
+        {
+            g_valueA = valueA;
+            g_valueB = valueB;
+            ServiceWrapper<IKNmIncadWCF> service = new ServiceWrapper<IKNmIncadWCF>(valueA, valueB);
+            com = service.Channel;
+
+        }
+
+        private void InicializaServer()
+        {
+            Set_Appserver(g_valueA, g_valueB);
+            int retorno = ProgramLogin(g_data_in, out g_data_out, out g_Txterror);
+            if (retorno == 1)
+                throw new COMException(g_Txterror);
+        }
+
+        private void OnChannelFaulted(object sender, EventArgs e)
+        {
+        }
+
+
+        #region IDisposable Members
+
+        public void Dispose()
+        {
+            if (com != null)
+            {
+                if (((IClientChannel)com).State == CommunicationState.Faulted)
+                {
+                    ((IClientChannel)com).Abort();
+                }
+                else
+                {
+                    ((IClientChannel)com).Close();
+                }
+            }
+        }
+
+        #endregion IDisposable Members
+    }
+}
