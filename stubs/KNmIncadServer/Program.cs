@@ -201,11 +201,6 @@ namespace KNmIncadServer
         {
             return new DataContractSerializer(type, name, ns, knownTypes.Concat(new[] { typeof(object[]) }));
         }
-
-        public override XmlObjectSerializer CreateSerializer(Type type, XmlDictionaryString name, XmlDictionaryString ns, IList<Type> knownTypes)
-        {
-            return new DataContractSerializer(type, name, ns, knownTypes.Concat(new[] { typeof(object[]) }));
-        }
     }
 
     // Mono sends fault replies without RelatesTo, and a .NET client then waits for its reply until it times out.
