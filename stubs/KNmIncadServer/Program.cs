@@ -101,19 +101,21 @@ namespace KNmIncadServer
             lock (executed) executed[ProviderName] = new KeyValuePair<string, object>(CommandText, Params);
         }
 
-        public int Generic(object[] pDataIN, out object[] pDataOUT)
+        // Generic, EjecutarSQL, the calculations and Grabartablas hand back what they
+        // received, with the number of items.
+        int Echo(object[] received, out object[] sent)
         {
             LoggedIn();
-            pDataOUT = pDataIN;
-            return pDataIN.Length;
+            sent = received;
+            return received.Length;
         }
+
+        public int Generic(object[] pDataIN, out object[] pDataOUT) { return Echo(pDataIN, out pDataOUT); }
 
         public int EjecutarSQL(object[] pDataIN, out object[] pDataOUT, out string pStError)
         {
-            LoggedIn();
-            pDataOUT = pDataIN;
             pStError = "";
-            return pDataIN.Length;
+            return Echo(pDataIN, out pDataOUT);
         }
 
         public void BuscarPathProgramaArreglo(object[] pArrPrograma, string pStParams, string pStTipUsua, string pStCodUsua, out object[] pDataOUT)
@@ -122,26 +124,9 @@ namespace KNmIncadServer
             pDataOUT = pArrPrograma;
         }
 
-        public object CalculoBase(object[] pParametrosIn, out object[] pParametrosOut)
-        {
-            LoggedIn();
-            pParametrosOut = pParametrosIn;
-            return pParametrosIn.Length;
-        }
-
-        public object CalculoValor(object[] pParametrosIn, out object[] pParametrosOut)
-        {
-            LoggedIn();
-            pParametrosOut = pParametrosIn;
-            return pParametrosIn.Length;
-        }
-
-        public object Grabartablas(ref object[] pDataIn, out object[] PDataOut)
-        {
-            LoggedIn();
-            PDataOut = pDataIn;
-            return pDataIn.Length;
-        }
+        public object CalculoBase(object[] pParametrosIn, out object[] pParametrosOut) { return Echo(pParametrosIn, out pParametrosOut); }
+        public object CalculoValor(object[] pParametrosIn, out object[] pParametrosOut) { return Echo(pParametrosIn, out pParametrosOut); }
+        public object Grabartablas(ref object[] pDataIn, out object[] PDataOut) { return Echo(pDataIn, out PDataOut); }
 
         public DateTime BuscarFechaServidor()
         {
