@@ -12,7 +12,7 @@ namespace KNmIncadBD
     [ComVisible(true)]
     public interface IKNmIncad
     {
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string host, string port);
 
         int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError);
         int Generic(object pDataIN, out object pDataOUT);
@@ -50,8 +50,8 @@ namespace KNmIncadBD
         private object g_data_in;
         private object g_data_out;
         private string g_Txterror;
-        private string g_valueA;
-        private string g_valueB;
+        private string g_host;
+        private string g_port;
 
         #endregion
 
@@ -745,18 +745,18 @@ namespace KNmIncadBD
 
         #endregion IKINmIncad Members
 
-        public void Set_Appserver(string valueA, string valueB)
+        public void Set_Appserver(string host, string port)
         {
-            g_valueA = valueA;
-            g_valueB = valueB;
-            ServiceWrapper<IKNmIncadWCF> service = new ServiceWrapper<IKNmIncadWCF>(valueA, valueB);
+            g_host = host;
+            g_port = port;
+            ServiceWrapper<IKNmIncadWCF> service = new ServiceWrapper<IKNmIncadWCF>(host, port);
             com = service.Channel;
 
         }
 
         private void InicializaServer()
         {
-            Set_Appserver(g_valueA, g_valueB);
+            Set_Appserver(g_host, g_port);
             int retorno = ProgramLogin(g_data_in, out g_data_out, out g_Txterror);
             if (retorno == 1)
                 throw new COMException(g_Txterror);
