@@ -114,15 +114,13 @@ namespace KNmIncadBD
             object[] parametro = Data is DBNull ? new object[] { "" } : (object[])Data;
             try
             {
-                object resultado = com.AS_DataRequest(ProviderName, parametro);
-                return resultado;
+                return com.AS_DataRequest(ProviderName, parametro);
             }
             catch (FaultException ex) { throw new COMException(ex.Message); }
             catch (CommunicationException)
             {
                 InicializaServer();
-                object resultado = com.AS_DataRequest(ProviderName, parametro);
-                return resultado;
+                return com.AS_DataRequest(ProviderName, parametro);
             }
             catch (TimeoutException ex) { throw new COMException(ex.GetType().FullName + Message); }
             catch (Exception ex) { throw new COMException(ex.GetType().FullName + ex.Message); }
@@ -132,15 +130,13 @@ namespace KNmIncadBD
         {
             try
             {
-                object resultado = com.AS_GetProviderNames();
-                return resultado;
+                return com.AS_GetProviderNames();
             }
             catch (FaultException ex) { throw new COMException(ex.Message); }
             catch (CommunicationException)
             {
                 InicializaServer();
-                object resultado = com.AS_GetProviderNames();
-                return resultado;
+                return com.AS_GetProviderNames();
             }
             catch (TimeoutException ex) { throw new COMException(ex.GetType().FullName + Message); }
             catch (Exception ex) { throw new COMException(ex.GetType().FullName + ex.Message); }
@@ -150,16 +146,13 @@ namespace KNmIncadBD
         {
             try
             {
-                object resultado = com.AS_GetParams(ProviderName, ref OwnerData);
-
-                return resultado;
+                return com.AS_GetParams(ProviderName, ref OwnerData);
             }
             catch (FaultException ex) { throw new COMException(ex.Message); }
             catch (CommunicationException)
             {
                 InicializaServer();
-                object resultado = com.AS_GetParams(ProviderName, ref OwnerData);
-                return resultado;
+                return com.AS_GetParams(ProviderName, ref OwnerData);
             }
             catch (TimeoutException ex) { throw new COMException(ex.GetType().FullName + Message); }
             catch (Exception ex) { throw new COMException(ex.GetType().FullName + ex.Message); }
@@ -169,18 +162,14 @@ namespace KNmIncadBD
         {
             try
             {
-                object resultado = com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
-
-                return resultado;
+                return com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
             }
             catch (FaultException ex) { throw new COMException(ex.Message); }
             catch (CommunicationException)
             {
                 InicializaServer();
 
-                object resultado = com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
-
-                return resultado;
+                return com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
             }
             catch (TimeoutException ex) { throw new COMException(ex.GetType().FullName + Message); }
             catch (Exception ex) { throw new COMException(ex.GetType().FullName + ex.Message); }
@@ -191,7 +180,6 @@ namespace KNmIncadBD
             try
             {
                 com.AS_Execute(ProviderName, CommandText, ref Params, ref OwnerData);
-                return;
             }
             catch (FaultException ex) { throw new COMException(ex.Message); }
             catch (CommunicationException ex) { throw new COMException(ex.Message); }
@@ -204,9 +192,8 @@ namespace KNmIncadBD
             try
             {
                 g_data_in = p_data_in;
-                object[] pData = (object[])p_data_in;
                 object[] pDataOut;
-                int inreturn = com.ProgramLogin(pData, out pDataOut, out p_txtError);
+                int inreturn = com.ProgramLogin((object[])p_data_in, out pDataOut, out p_txtError);
                 p_data_out = pDataOut;
 
                 return inreturn;
@@ -235,8 +222,7 @@ namespace KNmIncadBD
 
         public int Generic(object pDataIN, out object pDataOUT)
         {
-            object[] pDatos;
-            pDatos = pDataIN is DBNull ? new object[] { "" } : (object[])pDataIN;
+            object[] pDatos = pDataIN is DBNull ? new object[] { "" } : (object[])pDataIN;
             try
             {
                 object[] pDataOut;
@@ -290,9 +276,8 @@ namespace KNmIncadBD
         {
             try
             {
-                object[] arrprograma = (object[])pArrPrograma;
                 object[] pDataOut;
-                com.BuscarPathProgramaArreglo(arrprograma, pStParams, pStTipUsua, pStCodUsua, out pDataOut);
+                com.BuscarPathProgramaArreglo((object[])pArrPrograma, pStParams, pStTipUsua, pStCodUsua, out pDataOut);
                 pDataOUT = pDataOut;
             }
             catch (FaultException ex)
@@ -309,9 +294,7 @@ namespace KNmIncadBD
         {
             try
             {
-                object[] pDatos = (object[])pDataIN;
-                int inreturn = com.GenerarRMT(pDatos);
-                return inreturn;
+                return com.GenerarRMT((object[])pDataIN);
             }
             catch (FaultException ex)
             { throw new COMException(ex.Message); }
@@ -327,8 +310,7 @@ namespace KNmIncadBD
         {
             try
             {
-                object[] pDatos = (object[])pDataIN;
-                com.AsignaEmpresa(pDatos);
+                com.AsignaEmpresa((object[])pDataIN);
             }
             catch (FaultException ex)
             { throw new COMException(ex.Message); }
@@ -344,9 +326,8 @@ namespace KNmIncadBD
         {
             try
             {
-                object[] pDatos = (object[])pDataIN;
                 object[] pDatosSALIDA;
-                int inreturn = com.EjecutarSQL(pDatos, out pDatosSALIDA, out pStError);
+                int inreturn = com.EjecutarSQL((object[])pDataIN, out pDatosSALIDA, out pStError);
                 pDataOUT = pDatosSALIDA;
                 return inreturn;
             }
@@ -357,18 +338,16 @@ namespace KNmIncadBD
             catch (CommunicationException)
             {
                 InicializaServer();
-                object[] pDatos = (object[])pDataIN;
                 object[] pDatosSALIDA;
-                int inreturn = com.EjecutarSQL(pDatos, out pDatosSALIDA, out pStError);
+                int inreturn = com.EjecutarSQL((object[])pDataIN, out pDatosSALIDA, out pStError);
                 pDataOUT = pDatosSALIDA;
                 return inreturn;
             }
             catch (TimeoutException)
             {
                 InicializaServer();
-                object[] pDatos = (object[])pDataIN;
                 object[] pDatosSALIDA;
-                int inreturn = com.EjecutarSQL(pDatos, out pDatosSALIDA, out pStError);
+                int inreturn = com.EjecutarSQL((object[])pDataIN, out pDatosSALIDA, out pStError);
                 pDataOUT = pDatosSALIDA;
                 return inreturn;
             }
@@ -380,9 +359,8 @@ namespace KNmIncadBD
         {
             try
             {
-                object[] parametrosIN = (object[])pParametrosIn;
                 object[] parametrosOUT;
-                object retorno = com.CalculoBase(parametrosIN, out parametrosOUT);
+                object retorno = com.CalculoBase((object[])pParametrosIn, out parametrosOUT);
                 pParametrosOut = parametrosOUT;
                 return retorno;
             }
@@ -400,9 +378,8 @@ namespace KNmIncadBD
         {
             try
             {
-                object[] parametrosIN = (object[])pParametrosIn;
                 object[] parametrosOUT;
-                object retorno = com.CalculoValor(parametrosIN, out parametrosOUT);
+                object retorno = com.CalculoValor((object[])pParametrosIn, out parametrosOUT);
                 pParametrosOut = parametrosOUT;
                 return retorno;
             }
@@ -749,16 +726,14 @@ namespace KNmIncadBD
         {
             g_host = host;
             g_port = port;
-            ServiceWrapper<IKNmIncadWCF> service = new ServiceWrapper<IKNmIncadWCF>(host, port);
-            com = service.Channel;
+            com = new ServiceWrapper<IKNmIncadWCF>(host, port).Channel;
 
         }
 
         private void InicializaServer()
         {
             Set_Appserver(g_host, g_port);
-            int retorno = ProgramLogin(g_data_in, out g_data_out, out g_Txterror);
-            if (retorno == 1)
+            if (ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1)
                 throw new COMException(g_Txterror);
         }
 
