@@ -83,7 +83,7 @@ namespace KNmIncadBD
             if (CommandText == null) CommandText = "";
             if (Params is DBNull) Params = "";
 
-            object[] parameters = Params is object[] && !(Params is DBNull) ? (object[])Params : new object[] { Params };
+            object[] parameters = Params is object[] ? (object[])Params : new object[] { Params };
 
             try
             {
@@ -218,7 +218,7 @@ namespace KNmIncadBD
             }
         }
 
-        #region IKINmIncad Members
+        #region IKNmIncad Members
 
         public int Generic(object pDataIN, out object pDataOUT)
         {
@@ -720,7 +720,7 @@ namespace KNmIncadBD
             }
         }
 
-        #endregion IKINmIncad Members
+        #endregion IKNmIncad Members
 
         public void Set_Appserver(string host, string port)
         {
